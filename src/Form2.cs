@@ -1,0 +1,95 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using ContactMp3.Properties;
+
+
+namespace ContactMp3
+{
+    public partial class Form2 : Form
+    {
+        public string SelectedDir;
+        private TreeNode Node;
+        private DirectoryInfo Dir;
+        private DirectoryInfo[] DirList;
+
+        public Form2()
+        {
+            
+            InitializeComponent();
+            InitializeTreeBox();
+        }
+
+    
+        private void DirView_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            TestAndAddNewNode();                    
+        }
+
+        private void InitializeTreeBox()
+        {
+            // Only top-level folders are loaded here; deeper levels load on demand.
+            Dir = new DirectoryInfo("\\");
+            DirList = Dir.GetDirectories();
+            foreach (DirectoryInfo item in DirList)
+            {
+                Node = DirView.Nodes.Add(item.Name);
+            }
+
+        }
+
+        private void menuItem1_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.OK;
+            Close ();
+        }
+
+        private void DirView_BeforeExpand(object sender, TreeViewCancelEventArgs e)
+        {
+            TestAndAddNewNode();
+        }
+
+        private void TestAndAddNewNode()
+        {
+            Node = DirView.SelectedNode;
+            // A node is filled only once, when it has no children yet, so repeated selects or
+            // expands never duplicate entries.
+            if (Node.Nodes.Count == 0)
+            {
+                // FullPath joins node texts with the tree's path separator, so a root node
+                // "Windows" maps to a top-level folder.
+                Dir = new DirectoryInfo(Node.FullPath);
+                DirList = Dir.GetDirectories();
+                foreach (DirectoryInfo item in DirList)
+                {
+                    Node.Nodes.Add(item.Name);
+                }
+            }
+        }
+
+        private void Form2_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // Runs for both OK and Cancel, so it reads Node even on cancel. Node holds the tree's
+            // selected node after any select or expand.
+            SelectedDir = Node.FullPath.ToString();
+            if (DialogResult == DialogResult.OK)
+            {
+                DirectoryInfo currentDir = new DirectoryInfo(SelectedDir);
+                FileInfo[] currentFiles = currentDir.GetFiles("ContactMp3.exe");
+                if (currentFiles.Length != 1)
+                {
+                    MessageBox.Show("No program files found in selected directory, please choose correct directory", "Error");
+                    // Cancelling keeps the dialog open so the user can pick another folder; Cancel
+                    // skips the check entirely.
+                    e.Cancel = true;
+                }
+            }
+        }
+
+        private void menuItem1_Click_1(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }   
+    }
+}
