@@ -40,8 +40,8 @@ namespace ContactMp3
 
         private void menuItem1_Click(object sender, EventArgs e)
         {
+            // Setting DialogResult closes the modal dialog through Form2_Closing, which can keep it open.
             DialogResult = DialogResult.OK;
-            Close ();
         }
 
         private void DirView_BeforeExpand(object sender, TreeViewCancelEventArgs e)

@@ -198,13 +198,12 @@ namespace ContactMp3
                     regKey.SetValue("UsingEmail3", 0, RegistryValueKind.DWord);
                     regKey.SetValue("Lang", 0, RegistryValueKind.DWord);
                     regKey.Close();
-                    // Only Res is set on this path; SavePath stays unset until the next start
-                    // reads the key.
                     Res = LngEng.ResourceManager;
+                    SavePath = @"\" + F2.SelectedDir.ToString() + @"\cnt.pz";
                 }
                 else
                 {
-                    Application.Exit();
+                    Environment.Exit(0);
                 }
             }
         }
@@ -549,7 +548,6 @@ namespace ContactMp3
                 rk.SetValue("Lang", (int)SelectedLang == 0 ? 0 : 1, RegistryValueKind.DWord);
                 rk.Close();
             }
-            Application.Exit();
         }
 
         private void AboutMenu_Click(object sender, EventArgs e)
