@@ -1,7 +1,8 @@
 // Stand-in for the device's Pocket Outlook contact store (Microsoft.WindowsMobile.PocketOutlook),
 // which can't be had off the device. It holds only what ContactMp3 calls. The store is the text
 // file contacts.txt beside this dll, one contact a line, the fields FileAs, Categories, RingTone
-// and Email3Address separated by tabs, Categories as the device writes them ("Work, Family").
+// and Email3Address separated by tabs, Categories as the device writes them ("Work, Family");
+// a line that starts with '#' is a comment.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +33,7 @@ namespace Microsoft.WindowsMobile.PocketOutlook
             string[] lines = File.ReadAllLines(StorePath);
             for (int i = 0; i < lines.Length; i++)
             {
-                contacts.Add(new Contact(i, lines[i].Split('\t')));
+                if (!lines[i].StartsWith("#")) contacts.Add(new Contact(i, lines[i].Split('\t')));
             }
         }
 
