@@ -59,7 +59,15 @@ namespace ContactMp3
                 // FullPath joins node texts with the tree's path separator, so a root node
                 // "Windows" maps to a top-level folder.
                 Dir = new DirectoryInfo(Node.FullPath);
-                DirList = Dir.GetDirectories();
+                // A folder that cannot be read or no longer exists shows no subfolders.
+                try
+                {
+                    DirList = Dir.GetDirectories();
+                }
+                catch
+                {
+                    DirList = new DirectoryInfo[0];
+                }
                 foreach (DirectoryInfo item in DirList)
                 {
                     Node.Nodes.Add(item.Name);
@@ -75,7 +83,15 @@ namespace ContactMp3
             if (DialogResult == DialogResult.OK)
             {
                 DirectoryInfo currentDir = new DirectoryInfo(SelectedDir);
-                FileInfo[] currentFiles = currentDir.GetFiles("ContactMp3.exe");
+                FileInfo[] currentFiles;
+                try
+                {
+                    currentFiles = currentDir.GetFiles("ContactMp3.exe");
+                }
+                catch
+                {
+                    currentFiles = new FileInfo[0];
+                }
                 if (currentFiles.Length != 1)
                 {
                     MessageBox.Show("No program files found in selected directory, please choose correct directory", "Error");

@@ -132,6 +132,8 @@ namespace ContactMp3
                     // one.
                     s = "Category = '" + ContactRow[1].ToString().Replace("'", "''") + "'";
                     s = s + " or Category LIKE '%" + ContactRow[1].ToString().Replace("'", "''") + "%'";
+                    // The localized "NoCategory" entry stands for the contacts with an empty Category.
+                    if (ContactRow[1].ToString() == Res.GetString("NoCategory")) s = s + " or Category = ''";
                     ShRow = ContactTable.Select(s);
 
                     for (int i = 0; i < ShRow.Length; i++)
@@ -572,6 +574,7 @@ namespace ContactMp3
         public static extern void fmod_Close();
 
         private IntPtr soundHandle = IntPtr.Zero;
+        private GCHandle pin_ptr;
         
         /// <summary>
         /// The new language is applied only at the next start. Close raises MainForm_Closing, which
@@ -602,6 +605,8 @@ namespace ContactMp3
                 fmod_Init(44100, 16, 0);
                 stream = fmod_getStream(textMP3.Text);
                 soundHandle = fmod_Open(stream, 274, 0, 0);
+                if (pin_ptr.IsAllocated)
+                    pin_ptr.Free();
                 fmod_Play(0, soundHandle);
                 Play.Text = "||";
                 PlayNow = true;
@@ -617,13 +622,13 @@ namespace ContactMp3
 
         /// <summary>
         /// Passes the file name to FMOD as a NUL-terminated byte string in the system default code
-        /// page.
+        /// page. The buffer stays pinned until Play_Click has opened the stream.
         /// </summary>
         private IntPtr fmod_getStream(String filename)
         {
             IntPtr ret;
             byte[] pUnmanagedString = System.Text.Encoding.Default.GetBytes(filename + '\0');
-            GCHandle pin_ptr = GCHandle.Alloc(pUnmanagedString, GCHandleType.Pinned);
+            pin_ptr = GCHandle.Alloc(pUnmanagedString, GCHandleType.Pinned);
             // On runtime major version 1 the address is moved forward by 4 bytes; on later
             // runtimes the pinned address is used as it is.
             if (System.Environment.Version.Major == 1)
@@ -634,8 +639,6 @@ namespace ContactMp3
             {
                 ret = pin_ptr.AddrOfPinnedObject();
             }
-            if (pin_ptr.IsAllocated)
-                pin_ptr.Free();
             return ret;
         }
 

@@ -76,6 +76,9 @@ namespace ContactMp3.Tests
             Answer(() => Click(form, "Browse_Click"), Choose(Tune));
             Assert.Equal(new[] { "/a.mp3", Tune, "", Tune }, Names.Select((name, i) => Contact(i)[2]));
             Assert.Equal(Tune, Field<TextBox>(form, "textMP3").Text);
+            Field<ListBox>(form, "Contactlist").SelectedIndex = 2;
+            Answer(() => Click(form, "Browse_Click"), Choose(Tune));
+            Assert.Equal(Tune, Contact(2)[2]);
         }
 
         [Fact]
