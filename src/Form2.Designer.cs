@@ -39,18 +39,18 @@ namespace ContactMp3
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
             this.menuOK = new System.Windows.Forms.MenuItem();
             this.DirView = new System.Windows.Forms.TreeView();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.menuCancel = new System.Windows.Forms.MenuItem();
             this.SuspendLayout();
             // 
             // mainMenu1
             // 
             this.mainMenu1.MenuItems.Add(this.menuOK);
-            this.mainMenu1.MenuItems.Add(this.menuItem1);
+            this.mainMenu1.MenuItems.Add(this.menuCancel);
             // 
             // menuOK
             // 
             this.menuOK.Text = "OK";
-            this.menuOK.Click += new System.EventHandler(this.menuItem1_Click);
+            this.menuOK.Click += new System.EventHandler(this.menuOK_Click);
             // 
             // DirView
             // 
@@ -61,10 +61,10 @@ namespace ContactMp3
             this.DirView.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.DirView_BeforeExpand);
             this.DirView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.DirView_AfterSelect);
             // 
-            // menuItem1
+            // menuCancel
             // 
-            this.menuItem1.Text = "Cancel";
-            this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click_1);
+            this.menuCancel.Text = "Cancel";
+            this.menuCancel.Click += new System.EventHandler(this.menuCancel_Click);
             // 
             // Form2
             // 
@@ -85,7 +85,7 @@ namespace ContactMp3
         #endregion
         private TreeView DirView;
         private MenuItem menuOK;
-        private MenuItem menuItem1;
+        private MenuItem menuCancel;
       
     }
 

@@ -38,7 +38,7 @@ namespace ContactMp3
 
         }
 
-        private void menuItem1_Click(object sender, EventArgs e)
+        private void menuOK_Click(object sender, EventArgs e)
         {
             // Setting DialogResult closes the modal dialog through Form2_Closing, which can keep it open.
             DialogResult = DialogResult.OK;
@@ -102,7 +102,7 @@ namespace ContactMp3
             }
         }
 
-        private void menuItem1_Click_1(object sender, EventArgs e)
+        private void menuCancel_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
             Close();
