@@ -23,7 +23,7 @@ namespace ContactMp3
         private DataRow ContactRow;
         String SavePath;
         Form2 F2;
-        bool SelectEnable = false;
+        bool CategoryMode = false;
         bool UsingEmail3 = false;
         
         private bool PlayNow = false;
@@ -76,7 +76,7 @@ namespace ContactMp3
         /// </summary>
         private void Contactlist_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (SelectEnable == false)
+            if (CategoryMode == false)
             {
                 // Bindings are cleared first so that setting Text by hand is not overwritten by a
                 // binding.
@@ -109,7 +109,7 @@ namespace ContactMp3
             {
                 // Contact mode writes one contact; category mode writes every contact whose
                 // Category text holds the chosen name.
-                if (SelectEnable == false)
+                if (CategoryMode == false)
                 {
                     textMP3.Text = openFileDialog.FileName;
                     // The list index is used directly as the Outlook item index. This relies on
@@ -220,19 +220,19 @@ namespace ContactMp3
             // Таблица контактов
             // Объявить столбцы и добавить таблицу контактов
 
-            DataColumn colCategoryID;
-            colCategoryID = new DataColumn();
-            colCategoryID.DataType = System.Type.GetType("System.Int32");
-            colCategoryID.ColumnName = "ContactID";
-            colCategoryID.ReadOnly = true;
-            colCategoryID.AllowDBNull = false;
-            colCategoryID.Unique = true;
+            DataColumn colID;
+            colID = new DataColumn();
+            colID.DataType = System.Type.GetType("System.Int32");
+            colID.ColumnName = "ContactID";
+            colID.ReadOnly = true;
+            colID.AllowDBNull = false;
+            colID.Unique = true;
             // Seed 0 and step 1 keep ContactID equal to the Outlook item index; Browse_Click and
             // LoadMenu_Click index Contacts.Items with it.
-            colCategoryID.AutoIncrement = true;
-            colCategoryID.AutoIncrementSeed = 0;
-            colCategoryID.AutoIncrementStep = 1;
-            ContactTable.Columns.Add(colCategoryID);
+            colID.AutoIncrement = true;
+            colID.AutoIncrementSeed = 0;
+            colID.AutoIncrementStep = 1;
+            ContactTable.Columns.Add(colID);
 
             DataColumn colName = new DataColumn();
             colName.DataType = Type.GetType("System.String");
@@ -261,16 +261,16 @@ namespace ContactMp3
             // Таблица категорий
             // Объявить столбцы и добавить таблицу категорий
 
-            colCategoryID = new DataColumn();
-            colCategoryID.DataType = System.Type.GetType("System.Int32");
-            colCategoryID.ColumnName = "CategoryID";
-            colCategoryID.ReadOnly = true;
-            colCategoryID.AllowDBNull = false;
-            colCategoryID.Unique = true;
-            colCategoryID.AutoIncrement = true;
-            colCategoryID.AutoIncrementSeed = 0;
-            colCategoryID.AutoIncrementStep = 1;
-            CategoryTable.Columns.Add(colCategoryID);
+            colID = new DataColumn();
+            colID.DataType = System.Type.GetType("System.Int32");
+            colID.ColumnName = "CategoryID";
+            colID.ReadOnly = true;
+            colID.AllowDBNull = false;
+            colID.Unique = true;
+            colID.AutoIncrement = true;
+            colID.AutoIncrementSeed = 0;
+            colID.AutoIncrementStep = 1;
+            CategoryTable.Columns.Add(colID);
 
             colName = new DataColumn();
             colName.DataType = Type.GetType("System.String");
@@ -306,18 +306,18 @@ namespace ContactMp3
         /// Switches the list to categories. After this, Browse_Click treats the selected index as a
         /// CategoryTable row.
         /// </summary>
-        private void InitializeCategoryTable()
+        private void ShowCategoryList()
         {
-            SelectEnable = true;
+            CategoryMode = true;
             this.NameLabel.Text = Res.GetString("NameLabelCateg");
             menuContacts.Checked = false;
             menuCategory.Checked = true;
             InitializeListBox(false);
         }
 
-        private void InitializeContactTable()
+        private void ShowContactList()
         {
-            SelectEnable = false;
+            CategoryMode = false;
             this.NameLabel.Text = Res.GetString("NameLabelCont");
             menuContacts.Checked = true;
             menuCategory.Checked = false;
@@ -335,7 +335,7 @@ namespace ContactMp3
             DataRow[] CatRow;
             String cn = "";
             String s = "";
-            bool IsHave = false;
+            bool IsNew = false;
             int IndexIt;
 
             do
@@ -360,31 +360,31 @@ namespace ContactMp3
                 {
                     s = "Name = '" + cn.Replace("'", "''") + "'";
                     CatRow = CategoryTable.Select(s);
-                    // IsHave is set when no row with this name exists yet, and it is reset after
+                    // IsNew is set when no row with this name exists yet, and it is reset after
                     // the insert so the next name is checked afresh.
-                    if (CatRow.Length == 0) IsHave = true;
+                    if (CatRow.Length == 0) IsNew = true;
                 }
 
                 // The first name is added without a lookup because an empty table has nothing to
                 // match.
-                if (CategoryTable.Rows.Count == 0 || IsHave)
+                if (CategoryTable.Rows.Count == 0 || IsNew)
                 {
                     dr = CategoryTable.NewRow();
                     dr[1] = cn;
                     CategoryTable.Rows.Add(dr);
-                    IsHave = false;
+                    IsNew = false;
                 }
             } while (IndexIt!=-1);
         }
 
         private void menuCategory_Click(object sender, EventArgs e)
         {
-            InitializeCategoryTable();
+            ShowCategoryList();
         }
 
         private void menuContacts_Click(object sender, EventArgs e)
         {
-            InitializeContactTable();
+            ShowContactList();
         }
        
         /// <summary>
