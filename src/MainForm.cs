@@ -598,13 +598,13 @@ namespace ContactMp3
         /// </summary>
         private void Play_Click(object sender, EventArgs e)
         {
-            IntPtr stream;
+            IntPtr fileName;
             // An empty path does nothing. While playing, any click stops playback.
             if (textMP3.Text != "" && !PlayNow )
             {
                 fmod_Init(44100, 16, 0);
-                stream = fmod_getStream(textMP3.Text);
-                soundHandle = fmod_Open(stream, 274, 0, 0);
+                fileName = fmod_getFileName(textMP3.Text);
+                soundHandle = fmod_Open(fileName, 274, 0, 0);
                 if (pin_ptr.IsAllocated)
                     pin_ptr.Free();
                 fmod_Play(0, soundHandle);
@@ -624,7 +624,7 @@ namespace ContactMp3
         /// Passes the file name to FMOD as a NUL-terminated byte string in the system default code
         /// page. The buffer stays pinned until Play_Click has opened the stream.
         /// </summary>
-        private IntPtr fmod_getStream(String filename)
+        private IntPtr fmod_getFileName(String filename)
         {
             IntPtr ret;
             byte[] pUnmanagedString = System.Text.Encoding.Default.GetBytes(filename + '\0');
