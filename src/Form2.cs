@@ -79,7 +79,7 @@ namespace ContactMp3
         {
             // Runs for both OK and Cancel, so it reads Node even on cancel. Node holds the tree's
             // selected node after any select or expand.
-            SelectedDir = Node.FullPath.ToString();
+            SelectedDir = Node.FullPath;
             if (DialogResult == DialogResult.OK)
             {
                 DirectoryInfo currentDir = new DirectoryInfo(SelectedDir);

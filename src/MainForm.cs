@@ -63,7 +63,7 @@ namespace ContactMp3
                 rk.SetValue("UsingEmail3", (UsingEmail3) ? 1 : 0, RegistryValueKind.DWord);
                 // Stored as 0 for English and 1 for Russian; InitializeProperty reads any non-zero
                 // value as Russian.
-                rk.SetValue("Lang", (int)SelectedLang == 0 ? 0 : 1, RegistryValueKind.DWord);
+                rk.SetValue("Lang", SelectedLang == Language.English ? 0 : 1, RegistryValueKind.DWord);
                 rk.Close();
             }
             Application.Exit();
@@ -167,7 +167,7 @@ namespace ContactMp3
                 SavePath = (String)rk.GetValue("InstallDir", "");
                 // A missing UsingEmail3 value counts as on, while the first-run defaults below
                 // write it as off.
-                UsingEmail3 = ((int)rk.GetValue("UsingEmail3", 1) == 1 )? true : false;
+                UsingEmail3 = (int)rk.GetValue("UsingEmail3", 1) == 1;
                 SelectedLang = ((int)rk.GetValue("Lang", 0) == 0) ? Language.English : Language.Russian;
                 switch (SelectedLang)
                 {
@@ -194,14 +194,14 @@ namespace ContactMp3
                     regKey = regKey.CreateSubKey(@"Software\Apps\BELVARA ContactMP3");
                     // A leading backslash is added so that the chosen folder becomes a rooted
                     // device path.
-                    regKey.SetValue("InstallDir", @"\" + F2.SelectedDir.ToString(), RegistryValueKind.String);
-                    regKey.SetValue("InstlDir", @"\" + F2.SelectedDir.ToString(), RegistryValueKind.String);
+                    regKey.SetValue("InstallDir", @"\" + F2.SelectedDir, RegistryValueKind.String);
+                    regKey.SetValue("InstlDir", @"\" + F2.SelectedDir, RegistryValueKind.String);
                     regKey.SetValue("Instl", 1, RegistryValueKind.DWord);
                     regKey.SetValue("UsingEmail3", 0, RegistryValueKind.DWord);
                     regKey.SetValue("Lang", 0, RegistryValueKind.DWord);
                     regKey.Close();
                     Res = LngEng.ResourceManager;
-                    SavePath = @"\" + F2.SelectedDir.ToString() + @"\cnt.pz";
+                    SavePath = @"\" + F2.SelectedDir + @"\cnt.pz";
                 }
                 else
                 {
@@ -547,7 +547,7 @@ namespace ContactMp3
             if (rk != null)
             {
                 rk.SetValue("UsingEmail3", (UsingEmail3) ? 1 : 0, RegistryValueKind.DWord);
-                rk.SetValue("Lang", (int)SelectedLang == 0 ? 0 : 1, RegistryValueKind.DWord);
+                rk.SetValue("Lang", SelectedLang == Language.English ? 0 : 1, RegistryValueKind.DWord);
                 rk.Close();
             }
         }
@@ -587,7 +587,7 @@ namespace ContactMp3
             if (result == DialogResult.Yes)
             {
                 // Toggles between the two languages.
-                SelectedLang = ((int)SelectedLang == 0) ? Language.Russian : Language.English;
+                SelectedLang = (SelectedLang == Language.English) ? Language.Russian : Language.English;
                 Close();
             }
         }
